@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Zoomhold : MonoBehaviour {
+
+	public Slider sliderVAlues; 
+	public GameObject SliderObject;
+	public FPSPlayer fps;
+	public float sliderCurrentValue;
+	public float slidernextvale;
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+
+	void Update () 
+	{
+		// Runs only while zoomed. The slider value is written back into the current weapon's
+		// zoomFOV every frame.
+		if(fps.zoomed) {
+			sliderVAlues.maxValue=fps.PlayerWeaponsComponent.weaponOrder [fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV;
+			Debug.Log(sliderVAlues.maxValue);
+			// The range is ten below zoomFOV, e.g. zoomFOV 30 gives 20 to 30.
+			sliderVAlues.minValue=sliderVAlues.maxValue-10f;
+			fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV=sliderVAlues.value;
+
+		}
+	}
+}
