@@ -40,6 +40,7 @@ public class selectionLevel : MonoBehaviour
 	// Use this for initialization
 	void  Start (){
 		
+		instance = this;
 		modeunlockbutton[0].SetActive(false);	
 		modeunlockbutton[1].SetActive(false);	
 		modeunlockbutton[2].SetActive(false);	
