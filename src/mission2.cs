@@ -184,7 +184,6 @@ public class mission2 : MonoBehaviour {
 			Invoke("WinPanel",1f);
 			gameControls.SetActive(false);
 			gameplay.SetActive(false);
-			Time.timeScale = 0;
 			// Saves a per-level completion key, mode1 to mode5.
 			if (selectionLevel.currentlvl == 1)
 			{
@@ -333,6 +332,7 @@ public class mission2 : MonoBehaviour {
 		AdsManager.Instance.nativeaddLarge ();
 		AdsManager.Instance.nativeaddsmall ();
 		AdsManager.Instance.ShowUnityAdmobStartApppplovin ();
+		Time.timeScale = 0;
 		
 	}
 	

@@ -175,7 +175,6 @@ public class mission3 : MonoBehaviour {
 			Invoke("WinPanel",1f);
 			gameControls.SetActive(false);
 			gameplay.SetActive(false);
-			Time.timeScale = 0;
 
 			// Saves a per-level completion key, mission3lock1 to mission3lock5.
 			if (selectionLevel.currentlvl == 1)
@@ -306,6 +305,7 @@ public class mission3 : MonoBehaviour {
 		AdsManager.Instance.nativeaddLarge ();
 		AdsManager.Instance.nativeaddsmall ();
 		AdsManager.Instance.ShowUnityAdmobStartApppplovin ();
+		Time.timeScale = 0;
 			}
 	
 }

@@ -202,7 +202,6 @@ public class mission4 : MonoBehaviour
             gameControls.SetActive(false);
             gameplay.SetActive(false);
 
-            Time.timeScale = 0;
 
 
             // This unlocks the level that was just finished. The key is mission4lock plus the
@@ -344,5 +343,6 @@ public class mission4 : MonoBehaviour
         AdsManager.Instance.nativeaddLarge();
         AdsManager.Instance.nativeaddsmall();
         AdsManager.Instance.ShowUnityAdmobStartApppplovin();
+        Time.timeScale = 0;
     }
 }

@@ -179,7 +179,6 @@ public class mission5 : MonoBehaviour
 			Invoke("WinPanel",1f);
 			gameControls.SetActive(false);
 			gameplay.SetActive(false);
-			Time.timeScale = 0;
 			
 			
 			// Marks the finished level as complete under the key mission5lock plus the level
@@ -316,5 +315,6 @@ public class mission5 : MonoBehaviour
         AdsManager.Instance.nativeaddLarge();
         AdsManager.Instance.nativeaddsmall();
         AdsManager.Instance.ShowUnityAdmobStartApppplovin();
+        Time.timeScale = 0;
     }
 }

@@ -180,7 +180,6 @@ public class mission6 : MonoBehaviour {
             Invoke("WinPanel", 1f);
             gameControls.SetActive(false);
             gameplay.SetActive(false);
-            Time.timeScale = 0;
 
 
             // Saves completion under the key mission6lock plus the level number.
@@ -322,5 +321,6 @@ public class mission6 : MonoBehaviour {
         AdsManager.Instance.nativeaddLarge();
         AdsManager.Instance.nativeaddsmall();
         AdsManager.Instance.ShowUnityAdmobStartApppplovin();
+        Time.timeScale = 0;
     }
 }
