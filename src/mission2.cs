@@ -159,9 +159,9 @@ public class mission2 : MonoBehaviour {
 	}
 	
 	void Update () {
-		// With the default timer of 150, this is already true on the first frame, so the intro
-		// message is hidden right away.
-		if(timer <= 177)
+		// With the timer starting at 150, the intro message stays up for about the first 3
+		// seconds.
+		if(timer <= 147)
 		{
 			backgorundtext.SetActive (false);
 			messsage.SetActive (false);
