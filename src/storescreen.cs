@@ -73,11 +73,11 @@ public class storescreen : MonoBehaviour
 		shotgun.SetActive(false);
 		
 		
-		// A bought weapon's key is 1, so its buy button stays hidden.
-		if(PlayerPrefs.GetInt("shotgun")==1)
+		// The sniper's key is 1 once it is bought, so the page it opens on hides its buy button.
+		if(PlayerPrefs.GetInt("sniper")==1)
 		{
 			
-			buyyshotgun.SetActive(false);
+			buysniperr.SetActive(false);
 			
 		}
 		
