@@ -35,14 +35,14 @@ public static class Host
 				case "kill": UnityEngine.Object.Destroy(Find(w[1])); break;
 				case "hp": Player().hitPoints = float.Parse(w[1]); break;
 				case "zoom": Player().zoomed = w[1] == "on"; break;
-				case "slide": Find(w[1]).GetComponent<Slider>().value = float.Parse(w[2]); break;
+				case "slide": (Find(w[1]).GetComponent<Slider>() ?? throw new ArgumentException(w[1] + " has no slider")).value = float.Parse(w[2]); break;
 				case "headshot": game_play.headshots = true; break;
 				case "pref": PlayerPrefs.SetInt(w[1], int.Parse(w[2])); break;
 				case "show": Show(); break;
 				default: throw new ArgumentException("no command " + w[0]);
 			}
 		}
-		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException)
+		catch (Exception e)
 		{
 			Engine.Write("error: " + e.Message);
 		}

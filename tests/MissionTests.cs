@@ -43,7 +43,7 @@ public class MissionTests : Play
 		Assert.True(Active("zom9"));
 		Kill("zom1", "zom2", "zom5");
 		Do("wait 0.5");
-		Assert.False(Active("gameControls") && Pref("levelComplete1") == 1);
+		Assert.Equal(0, Pref("levelComplete1"));
 		Kill("zom9");
 		Won("mission1", "levelComplete1", 1);
 	}

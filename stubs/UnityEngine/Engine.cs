@@ -90,13 +90,18 @@ namespace UnityEngine
 			Labels.Clear();
 			Each("OnGUI");
 			keysDown.Clear();
-			Run(() => { });
+			LoadAsked();
 		}
 
 		/// <summary>Runs what a click does, then the load it asked for.</summary>
 		public static void Run(Action action)
 		{
 			Guard(action);
+			LoadAsked();
+		}
+
+		static void LoadAsked()
+		{
 			if (pending >= 0)
 				Load(pending);
 		}
