@@ -80,7 +80,7 @@ namespace UnityEngine
 			Each("Update");
 			for (Invocation next; (next = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).FirstOrDefault()) != null;)
 			{
-				if (next.rate > 0)
+				if (next.rate > 0 && next.target != null)
 					next.due += next.rate;
 				else
 					invokes.Remove(next);
