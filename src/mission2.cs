@@ -54,7 +54,7 @@ public class mission2 : MonoBehaviour {
 
 	/// <summary>
 	/// The per-run PlayerPrefs flags are reset here so that values from a previous run are not
-	/// read. zombie2 and hide2 are not among them.
+	/// read. hide2 is not among them.
 	/// </summary>
 	void Start()
 	{
@@ -73,7 +73,7 @@ public class mission2 : MonoBehaviour {
 		PlayerPrefs.SetInt("showpoints",0);
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
-		PlayerPrefs.SetInt("zombie",0);
+		PlayerPrefs.SetInt("zombie2",0);
 		PlayerPrefs.SetInt("paper",0);
 		PlayerPrefs.SetInt("hide",0);
 		PlayerPrefs.SetInt ("points", 0);

@@ -74,6 +74,17 @@ public class MissionTests : Play
 	}
 
 	[Fact]
+	public void Mission2DoorsOpenAgainOnASecondPlay()
+	{
+		Level("Level2", 2);
+		Do("wait 0.1", "enter paper", "wait 0.02", "kill zom8", "wait 0.02", "click mission2.restartt", "wait 0.1");
+		Assert.True(Active("door1"));
+		Do("enter paper", "wait 0.02", "kill zom8", "wait 0.02");
+		Assert.False(Active("door1"));
+		Assert.False(Active("door2"));
+	}
+
+	[Fact]
 	public void Mission3SecondWaveAndWin()
 	{
 		Setup("Level3", 3, "13");
