@@ -338,5 +338,6 @@ public class mission1 : MonoBehaviour {
 		AdsManager.Instance.nativeaddLarge ();
 		AdsManager.Instance.nativeaddsmall ();
 		AdsManager.Instance.ShowUnityAdmobStartApppplovin ();
+		Time.timeScale = 0;
 	}
 }

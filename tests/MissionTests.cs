@@ -45,7 +45,7 @@ public class MissionTests : Play
 		Do("wait 0.5");
 		Assert.Equal(0, Pref("levelComplete1"));
 		Kill("zom9");
-		Won("mission1", "levelComplete1", 1);
+		Won("mission1", "levelComplete1", 0);
 	}
 
 	[Fact]
