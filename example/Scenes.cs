@@ -25,7 +25,7 @@ public static class Scenes
 			Make("selection", typeof(selectionLevel));
 			Make("loading", typeof(loading));
 		});
-		Add("Level1", () => Level(typeof(mission1)), "zom9");
+		Add("Level1", () => Level(typeof(mission1)), "zom9", "zom1");
 		Add("Level2", () => Level(typeof(mission2)), "zom8", "zom11");
 		Add("Level3", () => Level(typeof(mission3)));
 		Add("Level4", () => Level(typeof(mission4)));
@@ -53,7 +53,8 @@ public static class Scenes
 			Make($"weaponOrder[{i}]", typeof(WeaponBehavior));
 		Make("player", typeof(FPSPlayer), typeof(PlayerWeapons), typeof(game_play), typeof(Zoomhold), typeof(Collider));
 		Make("paper", typeof(paper));
-		Make("paper1", typeof(paper1));
+		if (mission == typeof(mission2))
+			Make("paper1", typeof(paper1));
 		Make("attackzone", typeof(attackcollider1));
 		Make("walker2", typeof(walked2), typeof(Animation));
 		Make("walker3", typeof(walked3), typeof(Animation));

@@ -36,11 +36,13 @@ public class MissionTests : Play
 	public void Mission1MapBringsZom9AndTheKillsWin()
 	{
 		Setup("Level1", 1, "5");
+		Assert.Null(Obj("paper1"));
 		Assert.True(Active("messsage"));
 		Do("wait 3");
 		Assert.False(Active("messsage"));
 		Do("enter paper", "wait 0.02");
 		Assert.True(Active("zom9"));
+		Do("enter attackzone");
 		Kill("zom1", "zom2", "zom5");
 		Do("wait 0.5");
 		Assert.Equal(0, Pref("levelComplete1"));

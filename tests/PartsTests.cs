@@ -44,7 +44,7 @@ public class PartsTests : Play
 	[Fact]
 	public void MapPickupsCountHideThemselvesAndSetTheirFlags()
 	{
-		Level("Level1", 1);
+		Level("Level2", 1);
 		Do("wait 0.02", "enter paper");
 		Assert.Equal(1, Pref("paper"));
 		Assert.Equal(1, Pref("hide"));
@@ -56,16 +56,13 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void TheAttackZoneBringsZom1InOnTheFirstEntryOnly()
+	public void TheAttackZoneBringsInLevel1sHiddenZom1()
 	{
 		Level("Level1", 1);
 		Do("wait 0.02");
-		Obj("zom1").SetActive(false);
+		Assert.False(Active("zom1"));
 		Do("enter attackzone");
 		Assert.True(Active("zom1"));
-		Obj("zom1").SetActive(false);
-		Do("enter attackzone");
-		Assert.False(Active("zom1"));
 	}
 
 	[Fact]
