@@ -225,8 +225,8 @@ public class mission1 : MonoBehaviour {
 			PlayerPrefs.SetInt("hide",0);
 		}
 			// After the frame where the timer drops to zero, it is negative, so this block
-			// normally stops and Failedads is queued only once.
-			if (timer >= 0)
+			// normally stops and Failedads is queued only once. A win hides gameplay and stops it too.
+			if (timer >= 0 && gameplay.activeSelf)
 			{
 				
 				timer -= Time.deltaTime;

@@ -225,8 +225,8 @@ public class mission2 : MonoBehaviour {
 			PlayerPrefs.SetInt("hide2",0);
 		}
 		// Once the timer goes negative, this block stops running, so the lose path is normally
-		// queued only once.
-		if (timer >= 0)
+		// queued only once. A win hides gameplay and stops it too.
+		if (timer >= 0 && gameplay.activeSelf)
 			{
 				timer -= Time.deltaTime;
 				text.text = timer.ToString("F0");

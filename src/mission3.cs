@@ -200,8 +200,8 @@ public class mission3 : MonoBehaviour {
 		}
 		
 		// After the timer drops below zero, this block is skipped, so Failedads is normally queued
-		// once.
-		if (timer >= 0)
+		// once. A win hides gameplay and stops it too.
+		if (timer >= 0 && gameplay.activeSelf)
 		{
 			timer -= Time.deltaTime;
 			text.text = timer.ToString("F0");

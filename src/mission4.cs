@@ -229,8 +229,8 @@ public class mission4 : MonoBehaviour
 
         }
         // The countdown stops once it drops below zero. ToString("F0") rounds, so 149.6 shows as
-        // 150.
-        if (timer >= 0f)
+        // 150. A win hides gameplay and stops it too.
+        if (timer >= 0f && gameplay.activeSelf)
         {
             timer = timer - Time.deltaTime;
             text.text = timer.ToString("F0");

@@ -206,8 +206,8 @@ public class mission5 : MonoBehaviour
 		
 		}
 		// The countdown stops once the timer falls below zero, and the display rounds to whole
-		// seconds.
-		if (timer >= 0f)
+		// seconds. A win hides gameplay and stops it too.
+		if (timer >= 0f && gameplay.activeSelf)
 		{
 			timer = timer - Time.deltaTime;
 			text.text=timer.ToString("F0");

@@ -205,8 +205,9 @@ public class mission6 : MonoBehaviour {
             }
 
         }
-        // Updates only while the timer is at or above zero. The F0 format rounds to whole seconds.
-        if (timer >= 0f)
+        // Updates only while the timer is at or above zero and no win has hidden gameplay. The F0
+        // format rounds to whole seconds.
+        if (timer >= 0f && gameplay.activeSelf)
         {
             timer = timer - Time.deltaTime;
             text.text = timer.ToString("F0");

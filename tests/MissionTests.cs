@@ -15,7 +15,8 @@ public class MissionTests : Play
 		Assert.Equal(Obj($"playerposition[{level - 1}]").transform.position, Obj("player").transform.position);
 	}
 
-	/// <summary>The win, once its last condition is met: key, panel, completion ads, then nextt.</summary>
+	/// <summary>The win, once its last condition is met with 1 s left: key, panel, completion ads and no
+	/// lose panel, then nextt.</summary>
 	static void Won(string mission, string key, float frozen)
 	{
 		Do("wait 0.9");
@@ -28,6 +29,7 @@ public class MissionTests : Play
 		Do("wait 1.6");
 		Assert.True(Logged("ad: ShowUnityAdmobStartApppplovin"));
 		Assert.Equal(frozen, Time.timeScale);
+		Assert.False(Active("losepanel"));
 		Do($"click {mission}.nextt");
 		Assert.Equal("mymainmenu", Scene);
 	}
@@ -46,6 +48,7 @@ public class MissionTests : Play
 		Kill("zom1", "zom2", "zom5");
 		Do("wait 0.5");
 		Assert.Equal(0, Pref("levelComplete1"));
+		Get<mission1>().timer = 1;
 		Kill("zom9");
 		Won("mission1", "levelComplete1", 0);
 	}
@@ -71,6 +74,7 @@ public class MissionTests : Play
 		Assert.Equal(0, Pref("mode2"));
 		Do("enter paper1", "wait 0.02");
 		Assert.True(Active("zom11"));
+		Get<mission2>().timer = 1;
 		Kill("zom11");
 		Won("mission2", "mode2", 0);
 	}
@@ -99,6 +103,7 @@ public class MissionTests : Play
 		Assert.True(Active("wave2"));
 		Assert.Single(Engine.Log, "i am in the wave2");
 		Do("enter paper");
+		Get<mission3>().timer = 1;
 		Kill("zom16", "zom17");
 		Won("mission3", "mission3lock3", 0);
 	}
@@ -116,6 +121,7 @@ public class MissionTests : Play
 		Do("wait 0.02");
 		Assert.True(Active("wave3"));
 		Do("enter paper");
+		Get<mission4>().timer = 1;
 		Kill("zom11", "zom16", "zom17");
 		Won("mission4", "mission4lock4", 0);
 	}
@@ -128,6 +134,7 @@ public class MissionTests : Play
 		Kill("zom11", "zom12", "zom13", "zom14", "zom15", "zom16");
 		Do("wait 0.5");
 		Assert.True(Active("gameControls"));
+		Get<mission5>().timer = 1;
 		Kill("zom17");
 		Won("mission5", "mission5lock1", 0);
 	}
@@ -139,6 +146,7 @@ public class MissionTests : Play
 		Kill("zom11", "zom12", "zom13", "zom14", "zom15", "zom16", "zom17");
 		Do("wait 0.5");
 		Assert.True(Active("gameControls"));
+		Get<mission6>().timer = 1;
 		Do("enter paper");
 		Won("mission6", "mission6lock2", 0);
 	}
