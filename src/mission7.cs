@@ -110,6 +110,7 @@ public class mission7 : MonoBehaviour
 		Application.LoadLevel("Level8");
 	}
 	public void  restart (){
+		Time.timeScale = 1;
 		Application.LoadLevel("Level7");
 		
 	}

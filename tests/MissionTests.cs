@@ -152,7 +152,7 @@ public class MissionTests : Play
 	}
 
 	[Fact]
-	public void Mission7WavesByMapsPaper4AndWin()
+	public void Mission7WavesByMapsPaper4WinAndRestart()
 	{
 		Load("Level7");
 		Do("wait 0.02");
@@ -174,6 +174,9 @@ public class MissionTests : Play
 		Assert.False(Active("winpanel"));
 		Do("enter paper4", "wait 0.02");
 		Assert.True(Active("winpanel"));
+		Do("click mission7.paused", "click mission7.restart", "wait 0.02");
+		Assert.False(Active("winpanel"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
