@@ -18,13 +18,16 @@ public class Zoomhold : MonoBehaviour {
 	void Update () 
 	{
 		// Runs only while zoomed. The slider value is written back into the current weapon's
-		// zoomFOV every frame.
+		// zoomFOV every frame and kept in sliderCurrentValue.
 		if(fps.zoomed) {
-			sliderVAlues.maxValue=fps.PlayerWeaponsComponent.weaponOrder [fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV;
+			// The maximum follows zoomFOV only when the slider did not write it (the first zoom, or
+			// another weapon), so moving the slider down does not lower its own maximum.
+			if(fps.PlayerWeaponsComponent.weaponOrder [fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV != sliderCurrentValue)
+				sliderVAlues.maxValue=fps.PlayerWeaponsComponent.weaponOrder [fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV;
 			Debug.Log(sliderVAlues.maxValue);
 			// The range is ten below zoomFOV, e.g. zoomFOV 30 gives 20 to 30.
 			sliderVAlues.minValue=sliderVAlues.maxValue-10f;
-			fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV=sliderVAlues.value;
+			fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior> ().zoomFOV=sliderCurrentValue=sliderVAlues.value;
 
 		}
 	}

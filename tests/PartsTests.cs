@@ -35,10 +35,11 @@ public class PartsTests : Play
 		Assert.Equal(30, slider.maxValue);
 		Assert.Equal(20, slider.minValue);
 		Assert.Equal(20, gun.zoomFOV);
-		Do("wait 0.02", "slide sliderVAlues 12", "wait 0.02");
-		Assert.Equal(12, gun.zoomFOV);
-		Do("zoom off", "slide sliderVAlues 18", "wait 0.1");
-		Assert.Equal(12, gun.zoomFOV);
+		Do("slide sliderVAlues 22", "wait 0.02", "slide sliderVAlues 29", "wait 0.02");
+		Assert.Equal(29, gun.zoomFOV);
+		Assert.Equal(30, slider.maxValue);
+		Do("zoom off", "slide sliderVAlues 21", "wait 0.1");
+		Assert.Equal(29, gun.zoomFOV);
 	}
 
 	[Fact]
