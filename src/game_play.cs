@@ -36,7 +36,7 @@ public class game_play : MonoBehaviour {
 		if (headshots == true) {
 			headtext.SetActive (true);
 			// While headshots stays true, this is scheduled again every frame until headdisapper
-			// clears it.
+			// clears it and the calls still queued.
 			Invoke ("headdisapper",1.9f);
 		}
 		timerss += Time.deltaTime;
@@ -120,5 +120,6 @@ public class game_play : MonoBehaviour {
     {
 		headshots = false;
 		headtext.SetActive (false);
+		CancelInvoke ("headdisapper");
 	}
 }

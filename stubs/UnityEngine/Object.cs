@@ -104,6 +104,7 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, 0);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == this);
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
