@@ -116,7 +116,7 @@ public class mission1 : MonoBehaviour {
 
 	/// <summary>
 	/// Runs every spawnTime seconds in survival. When the player is dead, CancelInvoke stops both
-	/// spawners, but this call still places one last enemy.
+	/// spawners, and this call places no more enemies.
 	/// </summary>
 	void Spawn()
 	{
@@ -129,6 +129,7 @@ public class mission1 : MonoBehaviour {
 			AdsManager.Instance.nativeaddLarge ();
 			AdsManager.Instance.nativeaddsmall ();
 			AdsManager.Instance.ShowUnityAdmobStartAppheyzapapplovin ();
+			return;
 		}
 		
 			

@@ -115,8 +115,8 @@ public class mission2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// When the player is dead, this shows the lose panel and cancels both spawners, yet still
-	/// places one more enemy during this call.
+	/// When the player is dead, this shows the lose panel and cancels both spawners, and places no
+	/// more enemies.
 	/// </summary>
 	void Spawn()
 	{
@@ -129,6 +129,7 @@ public class mission2 : MonoBehaviour {
 			AdsManager.Instance.nativeaddsmall ();
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			return;
 		}
 
 		

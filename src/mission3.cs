@@ -109,8 +109,7 @@ public class mission3 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// In survival, a dead player stops both spawners, but one more enemy is still placed on this
-	/// call.
+	/// In survival, a dead player stops both spawners, and no more enemies are placed.
 	/// </summary>
 	void Spawn()
 	{
@@ -122,6 +121,7 @@ public class mission3 : MonoBehaviour {
 			AdsManager.Instance.nativeaddLarge ();
 			AdsManager.Instance.nativeaddsmall ();
 			AdsManager.Instance.ShowUnityAdmobStartAppheyzapapplovin ();
+			return;
 		}
 		
 		

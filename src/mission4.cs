@@ -131,6 +131,7 @@ public class mission4 : MonoBehaviour
             AdsManager.Instance.nativeaddLarge();
             AdsManager.Instance.nativeaddsmall();
             AdsManager.Instance.ShowUnityAdmobStartAppheyzapapplovin();
+            return;
         }
 
         // The integer Random.Range excludes its upper bound, so the index is always valid.

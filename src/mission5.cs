@@ -116,8 +116,8 @@ public class mission5 : MonoBehaviour
         player.transform.position = playerposition[selectionLevel.currentlvl - 1].transform.position;
 	}
 	/// <summary>
-	/// The dead-player branch cancels all repeating spawns on this component, but still spawns one
-	/// more enemy on this call.
+	/// The dead-player branch cancels all repeating spawns on this component, and spawns no more
+	/// enemies.
 	/// </summary>
 	void Spawn ()
 	{
@@ -129,6 +129,7 @@ public class mission5 : MonoBehaviour
             AdsManager.Instance.nativeaddsmall();
             FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke ();
+			return;
 		}
 
         // The upper bound is exclusive, so the index is in range as long as spawnPoints is not

@@ -112,8 +112,8 @@ public class mission6 : MonoBehaviour {
         player.transform.position = playerposition[selectionLevel.currentlvl - 1].transform.position;
     }
     /// <summary>
-    /// After the player dies, CancelInvoke stops both spawners on this component, but this call
-    /// still spawns one enemy.
+    /// After the player dies, CancelInvoke stops both spawners on this component, and this call
+    /// spawns no more enemies.
     /// </summary>
     void Spawn()
     {
@@ -126,6 +126,7 @@ public class mission6 : MonoBehaviour {
             AdsManager.Instance.nativeaddLarge();
             AdsManager.Instance.nativeaddsmall();
             AdsManager.Instance.ShowUnityAdmobStartAppheyzapapplovin();
+            return;
         }
 
         // Random.Range with integers never returns spawnPoints.Length, but it needs at least one

@@ -206,9 +206,9 @@ public class MissionTests : Play
 		Assert.Contains(Enumerable.Range(0, 6), i => Obj($"spawnPoints[{i}]").transform.position.Equals(enemy));
 		Do("hp 0", "wait 3");
 		Assert.True(Active("losepanel"));
-		Assert.Equal(2, Count("enemy(Clone)"));
+		Assert.Equal(1, Count("enemy(Clone)"));
 		Do("wait 6");
-		Assert.Equal(2, Count("enemy(Clone)"));
+		Assert.Equal(1, Count("enemy(Clone)"));
 		Assert.Equal(1, Count("healthpack(Clone)"));
 	}
 
