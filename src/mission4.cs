@@ -55,8 +55,8 @@ public class mission4 : MonoBehaviour
           backgorundtext.SetActive(true);
          messsage.SetActive(true);
        
-        // -1 is Unity's never-sleep value, which keeps the screen on during play.
-        Screen.sleepTimeout = (int)-1;
+        // Keeps the screen on during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         paper.SetActive(true);
 

@@ -57,8 +57,8 @@ public class mission5 : MonoBehaviour
         AdsManager.Instance.nativeadddestroy();
         AdsManager.Instance.ShowSmartBannerAtTop();
         
-        // -1 is Unity's never-sleep value, which keeps the display awake.
-        Screen.sleepTimeout = (int)-1;
+        // Keeps the display awake.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		paper.SetActive (true);
 		

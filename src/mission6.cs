@@ -53,8 +53,8 @@ public class mission6 : MonoBehaviour {
         AdsManager.Instance.nativeadddestroy();
         AdsManager.Instance.ShowSmartBannerAtTop();
 
-        // -1 is Unity's never-sleep value, so the screen stays on while playing.
-        Screen.sleepTimeout = (int)-1;
+        // The screen stays on while playing.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         paper.SetActive(true);
 
