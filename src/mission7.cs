@@ -46,8 +46,8 @@ public class mission7 : MonoBehaviour
 	{
 		
 		// Scales the GUI from a 1280x800 design size; on a 1920x1200 screen both factors are 1.5.
-		float  scaleW = (float)Screen.width / screenWidth; 
-		float scaleH =	(float)Screen.height / screenHeight;
+		float  scaleW = Screen.width / screenWidth; 
+		float scaleH =	Screen.height / screenHeight;
 		
 		
 		GUI.matrix = Matrix4x4.TRS (new Vector3(1,1,1), Quaternion.identity, new Vector3(scaleW, scaleH, 1));
