@@ -179,7 +179,7 @@ public class mission4 : MonoBehaviour
         {
             // Unity reports destroyed objects as == null, so this checks that all five first-wave
             // zombies have been killed.
-            if ((zom1 == null) && (zom2 == null) && (zom3 == null) && (zom4 == null) && (zom5 == null))
+            if (zom1 == null && zom2 == null && zom3 == null && zom4 == null && zom5 == null)
             {
                 wave2.SetActive(true);
 
@@ -188,14 +188,14 @@ public class mission4 : MonoBehaviour
             }
         }
 
-        if ((zom10w == null) )
+        if (zom10w == null)
         {
             wave3.SetActive(true);
         }
 
         // The win needs all three zombies gone and the map collected. The winpanel check stops the
         // win from triggering again once the panel shows.
-        if ((zom11 == null) && (zom16 == null) && (zom17 == null) && ((PlayerPrefs.GetInt("paper") == 1) && !(winpanel.activeSelf)))
+        if (zom11 == null && zom16 == null && zom17 == null && PlayerPrefs.GetInt("paper") == 1 && !winpanel.activeSelf)
         {
             PlayerPrefs.SetInt("showpoints", 1);
 

@@ -174,7 +174,7 @@ public class mission5 : MonoBehaviour
 
 		// Destroyed Unity objects compare equal to null. The winpanel check stops the win from
 		// triggering again.
-		if ((zom11 == null)&& (zom12 == null) && (zom13 == null) && (zom14 == null) && (zom15 == null) && (zom16 == null) && (zom17 == null)   &&  ((PlayerPrefs.GetInt ("paper") == 1) && !(winpanel.activeSelf)))
+		if (zom11 == null && zom12 == null && zom13 == null && zom14 == null && zom15 == null && zom16 == null && zom17 == null && PlayerPrefs.GetInt ("paper") == 1 && !winpanel.activeSelf)
 		{
 			PlayerPrefs.SetInt("showpoints", 1);
 			Invoke("WinPanel",1f);

@@ -174,7 +174,7 @@ public class mission6 : MonoBehaviour {
 
         // Destroyed zombies compare equal to null in Unity. The winpanel check keeps the win block
         // from re-entering.
-        if ((zom11 == null) && (zom12 == null) && (zom13 == null) && (zom14 == null) && (zom15 == null) && (zom16 == null) && (zom17 == null) && ((PlayerPrefs.GetInt("paper") == 1) && !(winpanel.activeSelf)))
+        if (zom11 == null && zom12 == null && zom13 == null && zom14 == null && zom15 == null && zom16 == null && zom17 == null && PlayerPrefs.GetInt("paper") == 1 && !winpanel.activeSelf)
         {
             PlayerPrefs.SetInt("showpoints", 1);
 
