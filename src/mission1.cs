@@ -105,7 +105,7 @@ public class mission1 : MonoBehaviour {
 			zombienotice.text = "You have kill Maximum zombies in Spesific time ";
 			InvokeRepeating("Spawn", spawnTime,spawnTime);
 			InvokeRepeating("Spawn1", health_packspawnTime,health_packspawnTime);
-			this.paper.SetActive(false);
+			paper.SetActive(false);
 		}
 
 		// currentlvl must be 1 to 5, and playerposition needs one entry per level. Level 3, for
