@@ -16,7 +16,7 @@ public class walked2 : MonoBehaviour
 	Vector3 pos2 = new Vector3(1000f,93f,-14f);
 	
 	
-	public float speed = (0.05f);
+	public float speed = 0.05f;
 	public bool walking = true;
 	
 	

@@ -16,7 +16,7 @@ public class walked3 : MonoBehaviour
 	Vector3 pos2 = new Vector3(-560f,93f, -20f);
 	
 	
-	public float speed = (0.05f);
+	public float speed = 0.05f;
 	public bool walking = true;
 	
 	
