@@ -65,7 +65,7 @@ public class mainmenu : MonoBehaviour
 	public void reward()
 	{
 		// The 4500 points are added on the click itself, before the ad is shown.
-		PlayerPrefs.SetInt ("totalpoints", (PlayerPrefs.GetInt ("totalpoints") + 4500));
+		PlayerPrefs.SetInt ("totalpoints", PlayerPrefs.GetInt ("totalpoints") + 4500);
 		print ("clickeddddddd");
         AdsManager.Instance.ShowRewardedUnityStartappAdmob();
     }

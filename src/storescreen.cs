@@ -52,7 +52,7 @@ public class storescreen : MonoBehaviour
 	
 		// The fallback only applies when "totalpoints" has never been saved; otherwise the stored
 		// value shows.
-		totalScore.text= ": " + PlayerPrefs.GetInt ("totalpoints",(PlayerPrefs.GetInt("totalpoints")+ PlayerPrefs.GetInt("points"))).ToString();
+		totalScore.text= ": " + PlayerPrefs.GetInt ("totalpoints",PlayerPrefs.GetInt("totalpoints")+ PlayerPrefs.GetInt("points")).ToString();
 		
 		
 		
@@ -224,7 +224,7 @@ public class storescreen : MonoBehaviour
 			PlayerPrefs.SetInt ("shotgun", 1);
 			
 			// Deducts only after the balance check, so the total never goes negative here.
-			PlayerPrefs.SetInt ("totalpoints", (PlayerPrefs.GetInt("totalpoints"))-4500);
+			PlayerPrefs.SetInt ("totalpoints", PlayerPrefs.GetInt("totalpoints")-4500);
 		
 		
 		}
@@ -237,7 +237,7 @@ public class storescreen : MonoBehaviour
 			
 			PlayerPrefs.SetInt ("ak47", 1);
 
-			PlayerPrefs.SetInt ("totalpoints", (PlayerPrefs.GetInt("totalpoints"))-3500);
+			PlayerPrefs.SetInt ("totalpoints", PlayerPrefs.GetInt("totalpoints")-3500);
 		}
 	}
 	public void buym4 ()
@@ -249,7 +249,7 @@ public class storescreen : MonoBehaviour
 			
 			PlayerPrefs.SetInt ("m4",1);
 
-			PlayerPrefs.SetInt ("totalpoints", (PlayerPrefs.GetInt("totalpoints"))-2500);
+			PlayerPrefs.SetInt ("totalpoints", PlayerPrefs.GetInt("totalpoints")-2500);
 		}
 	}
 	public void buysniper ()
@@ -259,7 +259,7 @@ public class storescreen : MonoBehaviour
 		{	
 			buysniperr.SetActive(false);
 			PlayerPrefs.SetInt ("sniper", 1);
-			PlayerPrefs.SetInt ("totalpoints", (PlayerPrefs.GetInt("totalpoints"))-1500);
+			PlayerPrefs.SetInt ("totalpoints", PlayerPrefs.GetInt("totalpoints")-1500);
 		}
 	}
 
